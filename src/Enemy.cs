@@ -35,17 +35,18 @@ public class Enemy : MonoBehaviour
         // icinde yazınca yazdırmaya yarıyor
         meshtext = cantext.GetComponent<TextMesh>();
 
+        if (Player == null)
+        {
+            //PLAYERI tutuyoruz.Burada arıyoruz.
+            Player = GameObject.FindWithTag("Player");
+        }
+
         //hedef belilenmemişse arat
         DusmanBak();
         
 
         // Dusmanın animator componını yakaladı...
         anim = GetComponent<Animator>();
-        if (Player == null)
-        {
-            //PLAYERI tutuyoruz.Burada arıyoruz.
-            Player = GameObject.FindWithTag("Player");
-        }
         yerSec();
     }
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.AI;
 using Xunit;
 
 // The engine stand-in's scene is static: one test at a time, each in a fresh scene.
@@ -28,5 +29,24 @@ public class LevelTests
 		Engine.Run (2, 0.1f);
 		Assert.Equal (3, player.olensayisi);
 		Assert.Equal (savedAfter, PlayerPrefs.GetInt ("level"));
+	}
+
+	[Theory]
+	[InlineData (true)]// found by Start itself, with Player left empty
+	[InlineData (false)]// found by a later look, after which it wanders no more
+	public void EnemyFindsAndChasesThePlayer (bool nearAtStart)
+	{
+		PlayerControl player = Program.NewPlayer (1);
+		player.transform.position = new Vector3 (nearAtStart ? 5 : 30, 0, 0);
+		Enemy enemy = Program.NewEnemy (new Vector3 (), new Vector3 (0, 0, -50));
+		NavMeshAgent agent = enemy.GetComponent<NavMeshAgent> ();
+		Engine.Run (1, 0.1f);
+		player.transform.position = new Vector3 (5, 0, 0);
+		Engine.Run (11, 0.1f);
+		Assert.Same (player.gameObject, enemy.Hedef);
+		Assert.Equal (4, agent.speed);
+		Assert.True (enemy.GetComponent<Animator> ().GetBool ("Run"));
+		Engine.Run (30, 0.1f);
+		Assert.Equal (new Vector3 (5, 0, 1), agent.destination);
 	}
 }
