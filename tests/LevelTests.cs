@@ -31,6 +31,22 @@ public class LevelTests
 		Assert.Equal (savedAfter, PlayerPrefs.GetInt ("level"));
 	}
 
+	[Fact]
+	public void EnemyWandersToANewPointEveryYersecmeZamani ()
+	{
+		Enemy enemy = Program.NewEnemy (new Vector3 (), new Vector3 (0, 0, 50), new Vector3 (50, 0, 0));
+		NavMeshAgent agent = enemy.GetComponent<NavMeshAgent> ();
+		Engine.Run (1, 0.1f);
+		Assert.Contains (agent.destination, new [] { new Vector3 (0, 0, 50), new Vector3 (50, 0, 0) });
+		foreach (Vector3 next in new [] { new Vector3 (-50, 0, 0), new Vector3 (0, 0, -50) }) {
+			enemy.EnemyPoint = new [] { Program.NewObject ("EnemyPoint", next).transform };
+			Engine.Run (19, 0.1f);
+			Assert.NotEqual (next, agent.destination);
+			Engine.Run (1, 0.1f);
+			Assert.Equal (next, agent.destination);
+		}
+	}
+
 	[Theory]
 	[InlineData (true)]// found by Start itself, with Player left empty
 	[InlineData (false)]// found by a later look, after which it wanders no more
@@ -48,5 +64,31 @@ public class LevelTests
 		Assert.True (enemy.GetComponent<Animator> ().GetBool ("Run"));
 		Engine.Run (30, 0.1f);
 		Assert.Equal (new Vector3 (5, 0, 1), agent.destination);
+	}
+
+	[Fact]
+	public void EnemyTakesHitsAndDies ()
+	{
+		Enemy enemy = Program.NewEnemy (new Vector3 (), new Vector3 (0, 0, 50));
+		NavMeshAgent agent = enemy.GetComponent<NavMeshAgent> ();
+		Animator anim = enemy.GetComponent<Animator> ();
+		Engine.Run (1, 0.1f);
+		Assert.Equal ("30", enemy.cantext.text);
+		enemy.Can = 1;// checked before the cut: this hit does not kill
+		enemy.Hit ();
+		Assert.InRange (anim.GetInteger ("Hit"), 1, enemy.MaxHitAnimationSize);
+		Assert.InRange (enemy.Can, -18, -9);
+		Assert.False (anim.GetBool ("Death"));
+		Engine.Run (5, 0.1f);
+		Assert.Equal (0, anim.GetInteger ("Hit"));
+		Assert.Equal ("0", enemy.cantext.text);
+		enemy.Hit ();
+		Assert.True (anim.GetBool ("Death"));
+		Assert.Equal (0, agent.speed);
+		Assert.Equal (enemy.transform.position, agent.destination);
+		Engine.Run (19, 0.1f);
+		Assert.True (enemy);
+		Engine.Run (1, 0.1f);
+		Assert.False (enemy);
 	}
 }
