@@ -114,12 +114,14 @@ namespace UnityEngine
 		public static Vector3 up => new Vector3 (0, 1, 0);
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator - (Vector3 a, Vector3 b) => new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z);
-		public static float Distance (Vector3 a, Vector3 b) => (float)System.Math.Sqrt ((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
+		public static Vector3 operator * (Vector3 a, float d) => new Vector3 (a.x * d, a.y * d, a.z * d);
+		public float magnitude => (float)System.Math.Sqrt (x * x + y * y + z * z);
+		public static float Distance (Vector3 a, Vector3 b) => (a - b).magnitude;
 
 		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDistanceDelta)
 		{
-			float d = Distance (current, target), f = maxDistanceDelta / d;
-			return d <= maxDistanceDelta ? target : new Vector3 (current.x + (target.x - current.x) * f, current.y + (target.y - current.y) * f, current.z + (target.z - current.z) * f);
+			float d = Distance (current, target);
+			return d <= maxDistanceDelta ? target : current + (target - current) * (maxDistanceDelta / d);
 		}
 
 		public override string ToString () => $"({x:F1}, {y:F1}, {z:F1})";
@@ -258,12 +260,12 @@ namespace UnityEngine
 							foreach (MonoBehaviour s in t.gameObject.components.OfType<MonoBehaviour> ().ToList ())
 								Send (s, "OnTriggerEnter", c);
 					}
-				var due = invokes.Where (i => i.at <= time + 0.0001).OrderBy (i => i.at).ToList ();
+				var due = invokes.Where (i => Due (i.at)).OrderBy (i => i.at).ToList ();
 				invokes.RemoveAll (due.Contains);
 				foreach (var i in due)
 					if (Alive (i.script))
 						Send (i.script, i.method);
-				foreach (var d in destroys.Where (d => d.at <= time + 0.0001).ToList ()) {
+				foreach (var d in destroys.Where (d => Due (d.at)).ToList ()) {
 					destroys.Remove (d);
 					Remove (d.obj);
 				}
@@ -287,6 +289,9 @@ namespace UnityEngine
 
 		internal static List<T> Live<T> () where T : Component =>
 			objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<T> ()).ToList ();
+
+		// A little slack, so that sums of frame lengths meet the times they add up to.
+		static bool Due (double at) => at <= time + 0.0001;
 
 		static bool Alive (MonoBehaviour s) => s.enabled && !s.gameObject.destroyed && s.gameObject.activeInHierarchy;
 
