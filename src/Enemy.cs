@@ -77,17 +77,14 @@ public class Enemy : MonoBehaviour
 
         //DIE DIER TEKRAR CAĞIRMAK YERINE AŞAGIYA NORMAL BIR FONKSİYON OLARAK YAZIP ÇAĞIRDIM
 
+        // This takes 10 to 19; the hit that takes health to 0 or below kills.
+        Can = Can - (Random.Range(10, 20));
+
         //dusman can 0 below die methodunu caıırsın vurulurken baksın
         if (Can < 1)
         {
             Can = 0;//negatife düsmesin
             Die();
-        }
-        else
-        {
-            // This takes 10 to 19. Health is checked before the cut, so e.g. Can 15 drops to
-            // between 5 and -4 and Die runs only on the next hit.
-            Can = Can - (Random.Range(10, 20));
         }
     }
 

@@ -74,15 +74,16 @@ public class LevelTests
 		Animator anim = enemy.GetComponent<Animator> ();
 		Engine.Run (1, 0.1f);
 		Assert.Equal ("30", enemy.cantext.text);
-		enemy.Can = 1;// checked before the cut: this hit does not kill
 		enemy.Hit ();
 		Assert.InRange (anim.GetInteger ("Hit"), 1, enemy.MaxHitAnimationSize);
-		Assert.InRange (enemy.Can, -18, -9);
+		Assert.InRange (enemy.Can, 11, 20);
 		Assert.False (anim.GetBool ("Death"));
 		Engine.Run (5, 0.1f);
 		Assert.Equal (0, anim.GetInteger ("Hit"));
-		Assert.Equal ("0", enemy.cantext.text);
+		Assert.Equal (enemy.Can.ToString (), enemy.cantext.text);
+		enemy.Can = 10;// the hit that takes health to 0 or below kills
 		enemy.Hit ();
+		Assert.Equal (0, enemy.Can);
 		Assert.True (anim.GetBool ("Death"));
 		Assert.Equal (0, agent.speed);
 		Assert.Equal (enemy.transform.position, agent.destination);
