@@ -133,7 +133,7 @@ public class Enemy : MonoBehaviour
         // Can is an int, so this means above 0 and negative health shows as 0.
         if (Can > 0.3f)//can 0.3 den buyukse gostercem yoksa 0 gosteririm
         {
-            meshtext.text = string.Empty + Can;//int - stringe cevirdik
+            meshtext.text = "" + Can;//int - stringe cevirdik
         }
         else
         {
